@@ -286,7 +286,7 @@ public class MenuManager_Bus : MonoBehaviour
 		if(AdsManager.Instance!=null)
 		{
 			AdsManager.Instance.SetStatus(ReachedPage.Menu, 0);
-			Invoke("CheckSignInDelay",5);
+			Invoke("CheckSignInText",5);
 			Invoke("ShowDiscountPopUp",7);
 		}
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -302,6 +302,7 @@ public class MenuManager_Bus : MonoBehaviour
 	
 	public void CheckSignInText()
 	{
+		CheckSignIn(PlayGameServicesHandler.Instance.isSignedIn);
 	}
 
 	void Update ()
@@ -445,18 +446,17 @@ public class MenuManager_Bus : MonoBehaviour
 			mImg_theme1.sprite = msprite_selectTheme1;
 			mImg_theme2.sprite = msprite_deselectTheme2;
 			StaticVariables.sv_sthemeSelected = "Theme1";
-			// LevelLockCheck is told about the change after the theme name is set here. In the
-			// Theme2 case below it is called before the name changes.
+			// LevelLockCheck is told about the change after the theme name is set here.
 			LevelLockCheck.staticscript_levelLock.SelectedTheme();
 			mtext_themeLock.gameObject.SetActive(false);
 			mImg_btnPlay.sprite = msprite_playOn;
 			break;
 
 		case "Theme2":
-			LevelLockCheck.staticscript_levelLock.SelectedTheme();
 			mImg_theme2.sprite = msprite_selectTheme2;
 			mImg_theme1.sprite = msprite_deselectTheme1;
 			StaticVariables.sv_sthemeSelected = "Theme2";
+			LevelLockCheck.staticscript_levelLock.SelectedTheme();
 			// Theme 2 decides the play button colour and lock text through its unlock check. Theme
 			// 1 is always playable.
 			CheckThemeLock();

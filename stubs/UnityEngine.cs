@@ -67,7 +67,7 @@ namespace UnityEngine
 
 	public class Component
 	{
-		public GameObject gameObject;
+		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 	}
 
