@@ -62,9 +62,13 @@ public static class MenuScene
 			return new AudioClip { name = name };
 		}
 		GameObject holder = new GameObject(name);
-		if(type == typeof(GameObject) || type == typeof(Transform))
+		if(type == typeof(GameObject))
 		{
-			return type == typeof(GameObject) ? holder : holder.transform;
+			return holder;
+		}
+		if(type == typeof(Transform))
+		{
+			return holder.transform;
 		}
 		return typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(holder, null);
 	}

@@ -56,8 +56,8 @@ public class iTween : MonoBehaviour
 		iTween tween = target.AddComponent<iTween>();
 		tween.type = type;
 		tween.args = args;
-		tween.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1;
-		tween.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0;
+		tween.time = tween.Arg("time", 1);
+		tween.delay = tween.Arg("delay", 0);
 		running.Add(tween);
 		if(tween.time == 0 && tween.delay == 0)
 		{
