@@ -611,6 +611,7 @@ public class MenuManager_Bus : MonoBehaviour
 
 	public void StoreUnlockIn()
 	{
+		enumTemp = StaticVariables.enum_menuState;
 		StaticVariables.enum_menuState = StaticVariables.eMenuState.storeUnlock;
         iTween.MoveTo(mg_storeUnlocks , iTween.Hash("y" , 0 , "time" , 0.5 , "easetype" , iTween.EaseType.easeInOutSine , "islocal" , true));												// Move the Store Unlock Panel in
 		mImg_alphaBg.gameObject.SetActive(true);
@@ -618,9 +619,9 @@ public class MenuManager_Bus : MonoBehaviour
 
 	public void StoreUnlockOut()
 	{
-		// Always returns to the menu state, whatever was open before, because StoreUnlockIn does
-		// not save the previous state.
-		StaticVariables.enum_menuState = StaticVariables.eMenuState.menu;
+		// Restores whatever state was active before the store opened, saved in enumTemp by
+		// StoreUnlockIn.
+		StaticVariables.enum_menuState = enumTemp;
         iTween.MoveTo(mg_storeUnlocks , iTween.Hash("y" , -1500 , "time" , 0.5 , "easetype" , iTween.EaseType.easeInOutSine , "islocal" , true));											// Move the Store Unlock Panel Out
         StartCoroutine(AlphaOffDelay(1));
 	}

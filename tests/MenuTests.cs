@@ -172,7 +172,7 @@ public class MenuTests
 		menu.InputUI("StoreUnlock");
 		Assert.Equal(StaticVariables.eMenuState.storeUnlock, State);
 		menu.InputUI("Close");
-		Assert.Equal(StaticVariables.eMenuState.menu, State);
+		Assert.Equal(StaticVariables.eMenuState.garage, State);
 	}
 
 	[Fact]
