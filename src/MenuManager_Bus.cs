@@ -851,10 +851,9 @@ public class MenuManager_Bus : MonoBehaviour
 	{
 		if(StaticVariables.sv_sthemeSelected == "Theme1")
 		{
-			int temp = PlayerPrefs.GetInt(StaticVariables.sv_iprefsUnlockedLevels_theme1);
 			// Nothing loads when the selected level is above the theme's unlocked count. The Play
 			// press is then ignored.
-			if(StaticVariables.sv_ilevelSelected <= temp)
+			if(StaticVariables.sv_ilevelSelected <= PlayerPrefs.GetInt(StaticVariables.sv_iprefsUnlockedLevels_theme1))
 			{
 				// The target scene name must be set before the loading scene is loaded.
 				StaticVariables.sv_sSceneToLoad = "NightCity_levels";
@@ -863,8 +862,7 @@ public class MenuManager_Bus : MonoBehaviour
 		}
 		else if (StaticVariables.sv_sthemeSelected == "Theme2")
 		{
-			int temp = PlayerPrefs.GetInt(StaticVariables.sv_iprefsUnlockedLevels_theme2);
-			if(StaticVariables.sv_ilevelSelected <= temp)
+			if(StaticVariables.sv_ilevelSelected <= PlayerPrefs.GetInt(StaticVariables.sv_iprefsUnlockedLevels_theme2))
 			{
 				StaticVariables.sv_sSceneToLoad = "DayTown";
 				Application.LoadLevel("LoadingScene");
